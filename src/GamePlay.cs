@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class GamePlay : MonoBehaviour
+{
+    public GameObject recoverHealthPannel;
+    public GameObject recoverGarnadePannel;
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public static class Utility
+{
+    public static Vector3 touchPosition()
+    {
+        return Input.mousePosition;
+    }
+}
