@@ -18,13 +18,13 @@ public class AdsManager
         Debug.Log("Ad unit " + unit + " set up: " + id);
     }
 
-    public void initAdmobBanner(string id) { Init("banner", id); }
-    public void initAdmobBanner1(string id) { Init("big banner", id); }
-    public void initAdmobInterstitial(string id) { Init("interstitial", id); }
-    public void InitUnityadd(string id) { Init("unity", id); }
-    public void initSmallNativeAd(string id, int width, int height, AdPosition position) { Init("small native", id); }
-    public void initMediumNativeAd(string id, int width, int height, AdPosition position) { Init("medium native", id); }
-    public void initLargeNativeAd(string id, int width, int height, AdPosition position) { Init("large native", id); }
+    public void initAdmobBanner(string id) => Init("banner", id);
+    public void initAdmobBanner1(string id) => Init("big banner", id);
+    public void initAdmobInterstitial(string id) => Init("interstitial", id);
+    public void InitUnityadd(string id) => Init("unity", id);
+    public void initSmallNativeAd(string id, int width, int height, AdPosition position) => Init("small native", id);
+    public void initMediumNativeAd(string id, int width, int height, AdPosition position) => Init("medium native", id);
+    public void initLargeNativeAd(string id, int width, int height, AdPosition position) => Init("large native", id);
 
     bool Shows(string unit, bool show)
     {
@@ -33,10 +33,10 @@ public class AdsManager
         return setUp && show;
     }
 
-    public void showBanner() { bannerShown = Shows("banner", true); }
-    public void hideBanner() { bannerShown = Shows("banner", false); }
-    public void showBigBanner() { bigBannerShown = Shows("big banner", true); }
-    public void hideBigBanner() { bigBannerShown = Shows("big banner", false); }
+    public void showBanner() => bannerShown = Shows("banner", true);
+    public void hideBanner() => bannerShown = Shows("banner", false);
+    public void showBigBanner() => bigBannerShown = Shows("big banner", true);
+    public void hideBigBanner() => bigBannerShown = Shows("big banner", false);
 
     public void ShowInterstitail()
     {

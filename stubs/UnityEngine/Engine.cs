@@ -31,20 +31,14 @@ namespace UnityEngine
         {
             Time.realtimeSinceStartup += FrameTime;
             Time.deltaTime = FrameTime * Time.timeScale;
-            foreach (var c in ActiveComponents())
+            foreach (var c in ActiveComponents().Where(c => !c.started))
             {
-                if (!c.started && c.gameObject.activeInHierarchy)
-                {
-                    c.started = true;
-                    Send(c, "Start");
-                }
+                c.started = true;
+                Send(c, "Start");
             }
             foreach (var c in ActiveComponents())
             {
-                if (c.gameObject.activeInHierarchy)
-                {
-                    Send(c, "Update");
-                }
+                Send(c, "Update");
             }
             foreach (var co in coroutines.ToArray())
             {
@@ -61,10 +55,7 @@ namespace UnityEngine
             {
                 var build = pendingScene;
                 pendingScene = null;
-                foreach (var g in objects)
-                {
-                    g.destroyed = !g.kept;
-                }
+                objects.ForEach(g => g.destroyed = !g.kept);
                 objects.RemoveAll(g => g.destroyed);
                 building = true;
                 build();
@@ -73,10 +64,9 @@ namespace UnityEngine
             }
         }
 
-        static Component[] ActiveComponents()
-        {
-            return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToArray();
-        }
+        // Lazy, so that a component deactivated by an earlier one in the same pass is skipped.
+        static IEnumerable<Component> ActiveComponents() =>
+            objects.ToArray().SelectMany(g => g.components.ToArray()).Where(c => c.gameObject.activeInHierarchy);
 
         internal static void Load(Action build, object scene)
         {
@@ -84,20 +74,13 @@ namespace UnityEngine
             {
                 Debug.Log("Scene " + scene + " couldn't be loaded: it is not in the build's scene list");
             }
-            else
-            {
-                pendingScene = build;
-            }
+            pendingScene = build ?? pendingScene;
         }
 
         // Sends Awake and OnEnable to the components of each object that has become active in the hierarchy.
         internal static void Refresh()
         {
-            if (building)
-            {
-                return;
-            }
-            foreach (var g in objects.ToArray())
+            foreach (var g in building ? new GameObject[0] : objects.ToArray())
             {
                 if (!g.activeInHierarchy)
                 {
@@ -122,11 +105,8 @@ namespace UnityEngine
             }
         }
 
-        internal static void Send(Component c, string methodName)
-        {
-            var method = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            Safe(() => method?.Invoke(c, null));
-        }
+        internal static void Send(Component c, string methodName) =>
+            Safe(() => c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(c, null));
 
         // As in Unity, an exception in a script is logged and the player goes on.
         public static void Safe(Action action)
@@ -149,20 +129,14 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            Console.WriteLine(message);
-        }
+        public static void Log(object message) => Console.WriteLine(message);
     }
 
     public static class Application
     {
         public static bool hasQuit;
 
-        public static void OpenURL(string url)
-        {
-            Debug.Log("OpenURL " + url);
-        }
+        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
 
         public static void Quit()
         {
@@ -170,10 +144,7 @@ namespace UnityEngine
             hasQuit = true;
         }
 
-        public static void LoadLevelAsync(string name)
-        {
-            Engine.Load(Engine.scenes.Find(s => s.name == name).build, name);
-        }
+        public static void LoadLevelAsync(string name) => Engine.Load(Engine.scenes.Find(s => s.name == name).build, name);
     }
 }
 
@@ -181,9 +152,6 @@ namespace UnityEngine.SceneManagement
 {
     public static class SceneManager
     {
-        public static void LoadScene(int sceneBuildIndex)
-        {
-            Engine.Load(Engine.scenes.ElementAtOrDefault(sceneBuildIndex).build, sceneBuildIndex);
-        }
+        public static void LoadScene(int sceneBuildIndex) => Engine.Load(Engine.scenes.ElementAtOrDefault(sceneBuildIndex).build, sceneBuildIndex);
     }
 }

@@ -20,10 +20,7 @@ namespace UnityEngine
 
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 
-        public override string ToString()
-        {
-            return FormattableString.Invariant($"({x}, {y}, {z})");
-        }
+        public override string ToString() => FormattableString.Invariant($"({x}, {y}, {z})");
     }
 
     public struct Rect
@@ -59,20 +56,14 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public void PlayOneShot(AudioClip clip)
-        {
-            Debug.Log("Play " + clip.name);
-        }
+        public void PlayOneShot(AudioClip clip) => Debug.Log("Play " + clip.name);
     }
 
     public class WaitForSecondsRealtime
     {
         internal float until;
 
-        public WaitForSecondsRealtime(float time)
-        {
-            until = Time.realtimeSinceStartup + time;
-        }
+        public WaitForSecondsRealtime(float time) => until = Time.realtimeSinceStartup + time;
     }
 
     public class WWW
@@ -117,9 +108,6 @@ namespace UnityEngine
         public Texture2D texture;
         public Rect rect;
 
-        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
-        {
-            return new Sprite { texture = texture, rect = rect };
-        }
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect };
     }
 }

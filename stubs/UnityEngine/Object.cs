@@ -10,15 +10,10 @@ namespace UnityEngine
     {
         public string name;
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return Engine.objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
-        }
+        public static T FindObjectOfType<T>() where T : Object =>
+            Engine.objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
 
-        public static void DontDestroyOnLoad(Object target)
-        {
-            (target as GameObject ?? ((Component)target).gameObject).kept = true;
-        }
+        public static void DontDestroyOnLoad(Object target) => (target as GameObject ?? ((Component)target).gameObject).kept = true;
     }
 
     public class GameObject : Object
@@ -35,10 +30,7 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public bool activeInHierarchy
-        {
-            get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
-        }
+        public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
         public void SetActive(bool value)
         {
@@ -46,10 +38,7 @@ namespace UnityEngine
             Engine.Refresh();
         }
 
-        public T GetComponent<T>()
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
+        public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -58,13 +47,7 @@ namespace UnityEngine
             return component;
         }
 
-        public void SendMessage(string methodName)
-        {
-            foreach (var c in components.ToArray())
-            {
-                Engine.Send(c, methodName);
-            }
-        }
+        public void SendMessage(string methodName) => components.ToList().ForEach(c => Engine.Send(c, methodName));
     }
 
     public class Component : Object
@@ -72,15 +55,9 @@ namespace UnityEngine
         public GameObject gameObject;
         internal bool awoken, started;
 
-        public Transform transform
-        {
-            get { return gameObject.transform; }
-        }
+        public Transform transform => gameObject.transform;
 
-        public T GetComponent<T>()
-        {
-            return gameObject.GetComponent<T>();
-        }
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
     }
 
     public class Transform : Component
@@ -88,10 +65,7 @@ namespace UnityEngine
         public Vector3 position;
         public Transform parent;
 
-        public void SetParent(Transform parent)
-        {
-            this.parent = parent;
-        }
+        public void SetParent(Transform parent) => this.parent = parent;
     }
 
     public class Behaviour : Component
@@ -109,13 +83,9 @@ namespace UnityEngine
             }
         }
 
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
+        public static void print(object message) => Debug.Log(message);
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute
     {
     }

@@ -1,6 +1,7 @@
 // Stands in for the Unity engine's UI, its events and its networking namespace.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.UI
 {
@@ -14,11 +15,7 @@ namespace UnityEngine.UI
     {
         float current;
 
-        public float value
-        {
-            get { return current; }
-            set { current = Math.Clamp(value, 0f, 1f); }
-        }
+        public float value { get => current; set => current = Math.Clamp(value, 0f, 1f); }
     }
 
     public class Text : Behaviour
@@ -38,18 +35,9 @@ namespace UnityEngine.Events
     {
         readonly List<Action> listeners = new List<Action>();
 
-        public void AddListener(Action call)
-        {
-            listeners.Add(call);
-        }
+        public void AddListener(Action call) => listeners.Add(call);
 
-        public void Invoke()
-        {
-            foreach (var call in listeners.ToArray())
-            {
-                Engine.Safe(call);
-            }
-        }
+        public void Invoke() => listeners.ToList().ForEach(Engine.Safe);
     }
 }
 
