@@ -21,10 +21,13 @@ public class AdsScript : MonoBehaviour
        switch (adname)
        {
            case "banner":
+           AdsManager.Instance.showBanner();
            break;
            case "interstial":
+           AdsManager.Instance.ShowInterstitail();
            break;
            case "unity":
+           AdsManager.Instance.ShowUnityadd();
            break;
        }
    }

@@ -67,7 +67,7 @@ public class Data : MonoBehaviour
                 Time.timeScale = 1f;
                 break;
             case 6:
-                GlobalConstant.numOfGarnadUsed += 3;
+                GlobalConstant.numOfGarnadUsed -= 3;
                 gp.recoverGarnadePannel.SetActive(false);
                 Time.timeScale = 1f;
                 break;

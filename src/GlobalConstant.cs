@@ -54,8 +54,7 @@ public static class GlobalConstant
     public static bool C4Exlosion=false;
     public static bool isSuccess=false;
     /// <summary>
-    /// Used directly as an index into the mission objectives, so it must be a valid index before
-    /// the briefing is shown.
+    /// The level number, from 1; the briefing reads its objective at index selectedlevel - 1.
     /// </summary>
     public static int selectedlevel=-1;
     public static int targetKill=-1;

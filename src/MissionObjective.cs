@@ -35,10 +35,9 @@ public class MissionObjective : MonoBehaviour
     // Update is called once per frame
     public void Update()
     {
-        // objective needs an entry at index selectedlevel. Level numbers are used directly, not
-        // shifted by one.
-        missionText.text = objective[GlobalConstant.selectedlevel].TotalKill + string.Empty;
-        PlantBombText.text = objective[GlobalConstant.selectedlevel].plantBomb+string.Empty;
+        // Levels are numbered from 1, so level n's objective is at index n - 1.
+        missionText.text = objective[GlobalConstant.selectedlevel - 1].TotalKill + string.Empty;
+        PlantBombText.text = objective[GlobalConstant.selectedlevel - 1].plantBomb+string.Empty;
         
     }
     public void BtnGO()

@@ -163,12 +163,13 @@ public class JobTests
     }
 
     [Fact]
-    public void BriefingGoesBackToTheLevelsOrLoadsGamePlay()
+    public void BriefingShowsTheLevelsTargetsAndGoesBackOrLoadsGamePlay()
     {
+        PlayerPrefs.SetInt("UnlockLevel", 5);
         OpenLevels();
-        Run("click Level1");
+        Assert.EndsWith("MissionText '5' | PlantBombText '1' | btnGO | btnMissionBack", Run("click Level1"));
         Assert.EndsWith("btnLevelBack", Run("click btnMissionBack"));
-        Run("click Level1");
+        Assert.Contains("MissionText '25' | PlantBombText '5'", Run("click Level5"));
         Find("btnGO").GetComponent<Button>().onClick.Invoke();
         Assert.True(Find("LoadingScreen").activeSelf);
         Assert.Equal(1, AdsManager.Instance.interstitialsShown);
@@ -207,16 +208,45 @@ public class JobTests
     }
 
     [Fact]
-    public void HealthRewardRestoresAndResumesTime()
+    public void HealthAndGrenadeRewardsRestoreCloseTheirPanelAndResumeTime()
     {
         Load(2);
-        Find("RecoverHealthPanel").SetActive(true);
-        Time.timeScale = 0;
-        GlobalConstant.watchVideo = 5;
-        Data.RewardedAdWatched();
+        GlobalConstant.numOfGarnadUsed = 3;
+        foreach (var (reward, panel) in new[] { (5, "RecoverHealthPanel"), (6, "RecoverGarnadePanel") })
+        {
+            Find(panel).SetActive(true);
+            Time.timeScale = 0;
+            GlobalConstant.watchVideo = reward;
+            Data.RewardedAdWatched();
+            Assert.False(Find(panel).activeSelf);
+            Assert.Equal(1, Time.timeScale);
+        }
         Assert.Equal(150, Find("Player").GetComponent<FPSPlayer>().hitPoints);
-        Assert.False(Find("RecoverHealthPanel").activeSelf);
-        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(0, GlobalConstant.numOfGarnadUsed);
+    }
+
+    [Fact]
+    public void FreeCoinsWatchButtonAddsTheFirstOffersCoins()
+    {
+        Load(1);
+        GlobalConstant.watchVideo = 1;
+        Assert.Contains("WatchVideoPanel", Run("click btnFreeCoins"));
+        Run("click btnWatch");
+        Assert.Equal(50, GameData.Instance.GetCoins());
+    }
+
+    [Fact]
+    public void ShowAdsShowsItsThreeNamesOnly()
+    {
+        Load(1);
+        var ads = Find("Ads").GetComponent<AdsScript>();
+        ads.ShowAds("Interstitial");
+        ads.ShowAds("video");
+        Assert.Equal(0, AdsManager.Instance.interstitialsShown);
+        ads.ShowAds("banner");
+        ads.ShowAds("interstial");
+        Assert.True(AdsManager.Instance.bannerShown);
+        Assert.Equal(1, AdsManager.Instance.interstitialsShown);
     }
 
     [Fact]
@@ -224,8 +254,9 @@ public class JobTests
     {
         Promos();
         Load(1);
-        Assert.Contains("MoreGames 11x11", Run("wait 0"));
-        Assert.Contains("MoreGames 16x16", Run("wait 75"));
+        Assert.Contains("MoreGames 11x11", Run("wait 14.9"));
+        Assert.Contains("MoreGames 12x12", Run("wait 0.1"));
+        Assert.Contains("MoreGames 16x16", Run("wait 60"));
         Assert.Contains("MoreGames 11x11", Run("wait 15"));
         Run("click MoreGames");
         Assert.Contains("OpenURL game1", log.ToString());
