@@ -20,7 +20,10 @@ public static class Player
         {
             Console.WriteLine(Command(line));
         }
-        Application.Quit();
+        if (!Application.hasQuit)
+        {
+            Application.Quit();
+        }
     }
 
     public static string Command(string line)
