@@ -23,6 +23,7 @@ public class MoreGamesForMenu : MonoBehaviour
     private bool same;
 
     private WWW www;
+    private Sprite icon;
     private Dictionary<string, string> ratingDictionary = new Dictionary<string, string>();
 
     // Use this for initialization
@@ -122,8 +123,15 @@ public class MoreGamesForMenu : MonoBehaviour
         yield return www;
 
         www.LoadImageIntoTexture(texture);
+        www.Dispose();
         Sprite image = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         render.overrideSprite = image;
+        if (icon != null)
+        {
+            Destroy(icon.texture);
+            Destroy(icon);
+        }
+        icon = image;
     }
 
 }

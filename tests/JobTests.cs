@@ -255,7 +255,9 @@ public class JobTests
         Promos();
         Load(1);
         Assert.Contains("MoreGames 11x11", Run("wait 14.9"));
+        var first = Find("MoreGames").GetComponent<Image>().overrideSprite;
         Assert.Contains("MoreGames 12x12", Run("wait 0.1"));
+        Assert.True(first.destroyed && first.texture.destroyed);
         Assert.Contains("MoreGames 16x16", Run("wait 60"));
         Assert.Contains("MoreGames 11x11", Run("wait 15"));
         Run("click MoreGames");

@@ -66,7 +66,7 @@ namespace UnityEngine
         public WaitForSecondsRealtime(float time) => until = Time.realtimeSinceStartup + time;
     }
 
-    public class WWW
+    public class WWW : IDisposable
     {
         static readonly HttpClient http = new HttpClient();
         public string error;
@@ -94,16 +94,18 @@ namespace UnityEngine
                 tex.height = image.Height;
             }
         }
+
+        public void Dispose() => bytes = null;
     }
 
-    public class Texture2D
+    public class Texture2D : Object
     {
         public int width, height;
 
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
     }
 
-    public class Sprite
+    public class Sprite : Object
     {
         public Texture2D texture;
         public Rect rect;

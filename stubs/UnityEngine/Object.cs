@@ -9,9 +9,12 @@ namespace UnityEngine
     public class Object
     {
         public string name;
+        public bool destroyed;
 
         public static T FindObjectOfType<T>() where T : Object =>
             Engine.objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<T>()).FirstOrDefault(c => c != null);
+
+        public static void Destroy(Object obj) => obj.destroyed = true;
 
         public static void DontDestroyOnLoad(Object target) => (target as GameObject ?? ((Component)target).gameObject).kept = true;
     }
@@ -20,7 +23,7 @@ namespace UnityEngine
     {
         public Transform transform;
         public bool activeSelf = true;
-        internal bool enabledSent, kept, destroyed;
+        internal bool enabledSent, kept;
         internal List<Component> components = new List<Component>();
 
         public GameObject(string name)
