@@ -27,8 +27,7 @@ public class Data : MonoBehaviour
         Debug.Log("Unlock All Purchased");
         GameData.Instance.SetPurchasedItemList(unlockAllItem);
 
-        Store temp = FindObjectOfType<Store>();
-        temp.buyButton.SetActive(false);
+        FindObjectOfType<Store>().buyButton.SetActive(false);
     }
 
     public static void RemoveAdsPurchased()
@@ -42,33 +41,33 @@ public class Data : MonoBehaviour
     public static void RewardedAdWatched()
     {
         Debug.Log("Reward Received");
-        WatchVideoStore temp = FindObjectOfType<WatchVideoStore>();
-        GamePlay gp = FindObjectOfType<GamePlay>();
+        WatchVideoStore watchVideoStore = FindObjectOfType<WatchVideoStore>();
+        GamePlay gamePlay = FindObjectOfType<GamePlay>();
         // watchVideo picks the reward; values outside 1 to 6 grant nothing.
         switch (GlobalConstant.watchVideo)
         {
             case 1:
-                temp.Watch1Success();
+                watchVideoStore.Watch1Success();
                 break;
             case 2:
-                temp.Watch2Success();
+                watchVideoStore.Watch2Success();
                 break;
             case 3:
-                temp.Watch3Success();
+                watchVideoStore.Watch3Success();
                 break;
             case 4:
-                temp.Watch4Success();
+                watchVideoStore.Watch4Success();
                 break;
             case 5:
-                FPSPlayer obj = FindObjectOfType<FPSPlayer>();
-                obj.hitPoints += 50;
-                gp.recoverHealthPannel.SetActive(false);
+                FPSPlayer player = FindObjectOfType<FPSPlayer>();
+                player.hitPoints += 50;
+                gamePlay.recoverHealthPannel.SetActive(false);
                 // Time is set back to 1 so play continues once the panel closes.
                 Time.timeScale = 1f;
                 break;
             case 6:
                 GlobalConstant.numOfGarnadUsed -= 3;
-                gp.recoverGarnadePannel.SetActive(false);
+                gamePlay.recoverGarnadePannel.SetActive(false);
                 Time.timeScale = 1f;
                 break;
         }
