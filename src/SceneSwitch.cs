@@ -9,9 +9,9 @@ public class SceneSwitch : MonoBehaviour {
 	public void OnScanClick()
 	{
 	// Each call starts another independent timer and load.
-	StartCoroutine(DelayObjActive());
+	StartCoroutine(DelaySceneLoad());
 	}
- private IEnumerator DelayObjActive()
+ private IEnumerator DelaySceneLoad()
  {
  // Realtime wait ignores Time.timeScale, so pausing never delays the switch.
  yield return new WaitForSecondsRealtime(2);
